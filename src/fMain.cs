@@ -1307,7 +1307,10 @@ namespace MachineLayoutdll
                 {
                     if (panelControl.Controls[i] is Panel)
                     {
-                        ((Panel)panelControl.Controls[i]).BorderStyle = BorderStyle.None;
+                        // A selected box keeps its border. Under Mono a border change recreates the
+                        // box's window, and the right button up or double click that follows is lost.
+                        if (FindArrayMachine(tChooseControl, panelControl.Controls[i].Name) == -1)
+                            ((Panel)panelControl.Controls[i]).BorderStyle = BorderStyle.None;
                         ((Label)panelControl.Controls[i].Controls[0]).Font = new Font(panelControl.Controls[i].Controls[0].Font.Name, 9, FontStyle.Regular);
                     }
                 }
