@@ -100,6 +100,8 @@ public class JobTests
         {
             s.Click("btnUpdate");
             s.Click("btnNew");
+            Screen.Answer(() => s.Drag(300, 150, 250, 100));
+            Assert.Equal(2, s.Boxes.Count());
             Assert.Equal(new[] { "M1,M2,M3" }, Screen.Answer(() => s.Drag(300, 150, 250, 100), Screen.Pick("M3")));
             Panel m3 = s.Box("M3");
             Assert.Equal(new Rectangle(250, 100, 50, 50), m3.Bounds);
@@ -223,9 +225,7 @@ public class JobTests
     {
         using (Screen s = new Screen())
         {
-            string sFile = Path.Combine(Path.GetTempPath(), "plan13.jpg");
-            File.WriteAllBytes(sFile, Screen.Jpeg(640, 480));
-            s.Get<OpenFileDialog>("openFileDialog1").FileName = sFile;
+            s.Get<OpenFileDialog>("openFileDialog1").FileName = s.Picture("plan13.jpg");
             s.Click("btnUpdate");
             Screen.Answer(() => s.Click("btnLoad"), Screen.Open);
             Assert.Equal(new Size(640, 480), s.Get<Panel>("panelControl").BackgroundImage.Size);

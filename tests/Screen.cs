@@ -35,6 +35,7 @@ public sealed class Screen : IDisposable
     public readonly fMain Form;
     readonly string sDb = Path.GetTempFileName();
     readonly List<string> files = new List<string>();
+    readonly string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 
     public Screen(string sExtra = "", string sUser = "1001", byte[] picture = null)
     {
@@ -98,12 +99,31 @@ public sealed class Screen : IDisposable
     }
 
     /// <summary>
+    /// Holds or lets go of Ctrl, in the key state from which Mono's Control.ModifierKeys reads.
+    /// </summary>
+    public static void Ctrl(bool bDown)
+    {
+        object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+            .GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        ((byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard))[17] = (byte)(bDown ? 0x80 : 0);
+    }
+
+    /// <summary>
     /// A name under the screen's local folder, as it joins paths; the file is removed at the end.
     /// </summary>
     public string Local(string sName)
     {
         files.Add(Application.StartupPath + "\\" + Project + "\\" + sName);
         return files.Last();
+    }
+
+    /// <summary>
+    /// A 640 x 480 picture under the name, alone in a folder of its own, for the file dialog.
+    /// </summary>
+    public string Picture(string sName)
+    {
+        File.WriteAllBytes(Path.Combine(sDir, sName), Jpeg(640, 480));
+        return Path.Combine(sDir, sName);
     }
 
     public static byte[] Jpeg(int iWidth, int iHeight)
@@ -123,7 +143,17 @@ public sealed class Screen : IDisposable
     /// <summary>
     /// Presses Open in a file dialog, on the file name that it shows.
     /// </summary>
-    public static readonly Action<Form> Open = d => All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+    public static readonly Action<Form> Open = d =>
+    {
+        // Mono's file dialog makes thumbnails on a thread of its own; closed before that is done,
+        // it deadlocks.
+        for (int i = 0; i < 30; i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+        All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+    };
 
     static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
@@ -138,7 +168,8 @@ public sealed class Screen : IDisposable
     };
 
     /// <summary>
-    /// Runs act and answers each dialog that it opens, in turn, as a user would. Returns what each
+    /// Runs act and answers each dialog that it opens, in turn, as a user would, from the dialog's
+    /// own message loop, where a dialog that the answer opens is answered next. Returns what each
     /// dialog showed: a message box its text, a filter dialog the first column of its rows. A
     /// dialog beyond the answers given is cancelled.
     /// </summary>
@@ -155,7 +186,8 @@ public sealed class Screen : IDisposable
                 answered.Add(dlg);
                 shown.Add(dlg is fFilter ? string.Join(",", ((fFilter)dlg).dgvData.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value))
                     : (string)dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dlg) ?? dlg.Text);
-                (shown.Count <= answers.Length ? answers[shown.Count - 1] : d => d.DialogResult = DialogResult.Cancel)(dlg);
+                Action<Form> answer = shown.Count <= answers.Length ? answers[shown.Count - 1] : d => d.DialogResult = DialogResult.Cancel;
+                dlg.BeginInvoke(answer, dlg);
             };
             timer.Start();
             act();
@@ -171,5 +203,6 @@ public sealed class Screen : IDisposable
         foreach (string sFile in files)
             File.Delete(sFile);
         File.Delete(sDb);
+        Directory.Delete(sDir, true);
     }
 }
