@@ -31,6 +31,7 @@ namespace MachineManagerdll
             object[][] Params = new object[1][];
             Params[0] = new object[] { ParameterDirection.Input, OracleType.VarChar, "machine_code", txt_MachineCode.Text };
             gv_Machine.DataSource = ClientUtils.ExecuteSQL(sSQL, Params).Tables[0];
+            gv_Status.DataSource = null;
         }
 
         public void gv_Machine_CellClick(object sender, DataGridViewCellEventArgs e)

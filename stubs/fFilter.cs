@@ -26,7 +26,6 @@ namespace SajetFilter
             dgvData.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvData.MultiSelect = false;
             dgvData.CellDoubleClick += (sender, e) => { if (e.RowIndex >= 0) DialogResult = DialogResult.OK; };
-            dgvData.KeyDown += dgvData_KeyDown;
             Controls.Add(dgvData);
             Controls.Add(panelButton);
             CancelButton = btnCancel;
@@ -34,15 +33,14 @@ namespace SajetFilter
         }
 
         /// <summary>
-        /// Enter picks the current row, as OK does; the grid would move to the next row instead.
+        /// Enter picks the current row, as OK does, before the grid takes it to move a row down.
         /// </summary>
-        private void dgvData_KeyDown(object sender, KeyEventArgs e)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (e.KeyCode == Keys.Enter && dgvData.CurrentRow != null)
-            {
-                e.Handled = true;
-                DialogResult = DialogResult.OK;
-            }
+            if (keyData != Keys.Enter || dgvData.CurrentRow == null)
+                return base.ProcessCmdKey(ref msg, keyData);
+            DialogResult = DialogResult.OK;
+            return true;
         }
     }
 }
