@@ -73,7 +73,7 @@ namespace MachineLayoutdll
             // 
             this.numTop.Location = new System.Drawing.Point(72, 40);
             this.numTop.Maximum = new decimal(new int[] {
-            100000,
+            10000,
             0,
             0,
             0});
@@ -85,7 +85,7 @@ namespace MachineLayoutdll
             // 
             this.numLeft.Location = new System.Drawing.Point(72, 68);
             this.numLeft.Maximum = new decimal(new int[] {
-            100000,
+            10000,
             0,
             0,
             0});
@@ -97,7 +97,7 @@ namespace MachineLayoutdll
             // 
             this.numWidth.Location = new System.Drawing.Point(72, 96);
             this.numWidth.Maximum = new decimal(new int[] {
-            100000,
+            10000,
             0,
             0,
             0});
@@ -109,7 +109,7 @@ namespace MachineLayoutdll
             // 
             this.numHeight.Location = new System.Drawing.Point(72, 124);
             this.numHeight.Maximum = new decimal(new int[] {
-            100000,
+            10000,
             0,
             0,
             0});
