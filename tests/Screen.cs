@@ -64,11 +64,6 @@ public sealed class Screen : IDisposable
         return (T)typeof(fMain).GetField(sName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
     }
 
-    public void Set(string sName, object value)
-    {
-        typeof(fMain).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
-    }
-
     public object Call(string sName, params object[] args)
     {
         return typeof(fMain).GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Form, args);
@@ -85,7 +80,7 @@ public sealed class Screen : IDisposable
 
     public void Menu(string sItem) => Get<ToolStripMenuItem>(sItem).PerformClick();
 
-    public static MouseEventArgs Mouse(int x, int y, MouseButtons button = MouseButtons.Left) => new MouseEventArgs(button, 1, x, y, 0);
+    public static MouseEventArgs Mouse(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
 
     /// <summary>
     /// Drags on the empty panel from one point to another, as New and Choose take it.
