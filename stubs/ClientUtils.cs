@@ -81,13 +81,13 @@ public static class ClientUtils
         List<string> where = new List<string>();
         foreach (string sCond in Regex.Split(m.Groups[3].Value, @"\band\b", RegexOptions.IgnoreCase))
         {
-            Match marked = Regex.Match(sCond, @"(\w+)\.\w+\s*\(\+\)");
-            if (!marked.Success)
+            string sAlias = Regex.Match(sCond, @"(\w+)\.\w+\s*\(\+\)").Groups[1].Value;
+            if (sAlias == "")
                 where.Add(sCond);
-            else if (joins.ContainsKey(marked.Groups[1].Value))
-                joins[marked.Groups[1].Value].Add(sCond.Replace("(+)", ""));
+            else if (joins.ContainsKey(sAlias))
+                joins[sAlias].Add(sCond.Replace("(+)", ""));
             else
-                joins[marked.Groups[1].Value] = new List<string> { sCond.Replace("(+)", "") };
+                joins[sAlias] = new List<string> { sCond.Replace("(+)", "") };
         }
         string sFrom = "";
         foreach (string sTable in m.Groups[2].Value.Split(','))
