@@ -1029,9 +1029,12 @@ namespace MachineLayoutdll
                 tChooseControl[0].sMachine_Code = g_sChooseMachine;
             }
 
+            // Under Mono a border change recreates the box's window, and the button up goes to the
+            // old one. The drag then starts only when the window is still the same.
+            IntPtr hBox = panelTmp.Handle;
             ChooseCtrlStyle();
 
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && panelTmp.Handle == hBox)
             {
                 // Records the grab point inside the box for dragging.
                 m_ptStart = new Point(e.X, e.Y);

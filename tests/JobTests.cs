@@ -134,6 +134,11 @@ public class JobTests
         {
             Panel panelControl = s.Get<Panel>("panelControl");
             Panel m1 = s.Box("M1");
+            Point ptStart = m1.Location;
+            // The first press selects the box and, under Mono, makes its window anew: no drag yet.
+            s.Call("MachineLabel_MouseDown", m1, Screen.Mouse(5, 5));
+            s.Call("label_MouseMove", m1, Screen.Mouse(65, 45));
+            Assert.Equal(ptStart, m1.Location);
             s.Call("MachineLabel_MouseDown", m1, Screen.Mouse(5, 5));
             s.Call("label_MouseMove", m1, Screen.Mouse(-100, 45));
             Assert.Equal(new Point(0, m1.Top), m1.Location);
