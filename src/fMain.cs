@@ -1123,6 +1123,9 @@ namespace MachineLayoutdll
                 if (m_ptLabPos.Y < 0) m_ptLabPos.Y = 0;
                 if (m_ptLabPos.X + panelTmp.Size.Width > panelControl.Size.Width) m_ptLabPos.X = panelControl.Size.Width - panelTmp.Size.Width;
                 if (m_ptLabPos.Y + panelTmp.Size.Height > panelControl.Size.Height) m_ptLabPos.Y = panelControl.Size.Height - panelTmp.Size.Height;
+                // A box that moves changes the layout, so leaving the location or the screen asks
+                // to save it.
+                if (m_ptLabPos != panelTmp.Location) g_bChange = true;
                 panelTmp.Location = m_ptLabPos;
             }
         }
@@ -1163,6 +1166,9 @@ namespace MachineLayoutdll
 
         private void fMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // A changed layout is offered for saving before the screen goes, as on leaving a
+            // location.
+            ConfirmClose();
             // Disposes the background picture, which releases the file it was loaded from.
             Release_Picture();
         }

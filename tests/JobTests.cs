@@ -148,6 +148,8 @@ public class JobTests
             fMain.TControl t = s.Form.tControlAdd[0];
             Assert.Equal(Convert.ToInt32(60 * 400.0 / panelControl.Width), t.iLeft);
             Assert.Equal(Convert.ToInt32(m1.Top * 300.0 / panelControl.Height), t.iTop);
+            // Closing the screen after the drag asks to save it.
+            Assert.Single(Screen.Answer(s.Form.Close, Screen.No));
         }
     }
 

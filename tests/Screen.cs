@@ -192,8 +192,9 @@ public sealed class Screen : IDisposable
 
     public void Dispose()
     {
+        // A question on closing, such as whether to save a changed layout, is cancelled.
         foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            f.Close();
+            Answer(f.Close);
         Form.Dispose();
         foreach (string sFile in files)
             File.Delete(sFile);
