@@ -324,6 +324,9 @@ namespace MachineLayoutdll
             }
             Array.Clear(tControlAdd, 0, tControlAdd.Length);
             Array.Resize(ref tControlAdd, 0);
+            // The selection held the disposed boxes, so it is cleared with them.
+            Array.Clear(tChooseControl, 0, tChooseControl.Length);
+            Array.Resize(ref tChooseControl, 0);
             // Inner join on the layout table, so only enabled machines placed at this location are
             // listed. The optional type filter is appended below.
             sSQL = "select a.machine_code,a.machine_desc,b.*,nvl(e.status_name,:default_status) status_name " +

@@ -63,6 +63,16 @@ public class JobTests
             Timer timer1 = s.Get<Timer>("timer1");
             Assert.True(timer1.Enabled);
             Assert.Equal(120000, timer1.Interval);
+            // The refresh drops the selection with the boxes that it held: a box clicked after it
+            // is the only one deleted.
+            s.Click("btnUpdate");
+            s.Click("btnChoose");
+            s.Drag(0, 0, 400, 200);
+            s.Click("btnRefresh");
+            s.Call("MachineLabel_MouseDown", s.Box("M1"), Screen.Mouse(1, 1));
+            Screen.Answer(() => s.Menu("deleteToolStripMenuItem"), Screen.Yes);
+            Assert.Equal(new[] { "M2" }, s.Boxes.Select(b => b.Tag));
+            Assert.Equal(new[] { "M2" }, s.Form.tControlAdd.Select(t => t.sMachine_Code));
         }
     }
 
