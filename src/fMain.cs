@@ -319,6 +319,8 @@ namespace MachineLayoutdll
             {
                 if (panelControl.Controls[i] is Panel)
                 {
+                    // Disposing a panel leaves its picture undisposed, so the picture goes first.
+                    if (panelControl.Controls[i].BackgroundImage != null) panelControl.Controls[i].BackgroundImage.Dispose();
                     panelControl.Controls[i].Dispose();
                 }
             }
@@ -1200,6 +1202,7 @@ namespace MachineLayoutdll
                 // The entered screen bounds are converted to picture space for saving.
                 NewLocation(g_sChooseLabelName, iTop, iLeft, iWidth, iHeight);
             }
+            fRepair.Dispose();
         }
 
         private void NewLocation(string sLabelName, Int32 iTop, Int32 iLeft, Int32 iWidth, Int32 iHeight)
@@ -1472,6 +1475,7 @@ namespace MachineLayoutdll
                     }
                 }
             }
+            fChoose.Dispose();
         }
 
         private void SetImageNo(string sNewImageNo)
@@ -1495,6 +1499,7 @@ namespace MachineLayoutdll
             // changed.
             tControlAdd[iTmp].sImageNo = sNewImageNo;
 
+            if (panelControl.Controls[g_sChooseLabelName].BackgroundImage != null) panelControl.Controls[g_sChooseLabelName].BackgroundImage.Dispose();
             panelControl.Controls[g_sChooseLabelName].BackgroundImage = LoadMachineImage(tControlAdd[iTmp].sMachine_Type, tControlAdd[iTmp].sMachine_Code, tControlAdd[iTmp].sMachine_Status, sNewImageNo);
         }
 
@@ -1518,6 +1523,7 @@ namespace MachineLayoutdll
                 editMachineType.Text = fChoose.dgvData.CurrentRow.Cells[0].Value.ToString();
                 label5.Text = fChoose.dgvData.CurrentRow.Cells[1].Value.ToString();
             }
+            fChoose.Dispose();
         }
 
         private void StatusToolStripMenuItem_Click(object sender, EventArgs e)
