@@ -49,7 +49,7 @@ namespace MachineLayoutdll
         string sSQL;
         DataSet dsTemp;
 
-        string g_sLocalPath = System.Windows.Forms.Application.StartupPath.ToString();
+        string g_sLocalPath = Application.StartupPath;
         string g_sProgram;
         string g_sFunction;
         string g_sExeName;
@@ -632,8 +632,8 @@ namespace MachineLayoutdll
                 Label labColor = new Label();
                 labColor.Name = "LabColor" + Convert.ToString(i + 1);
                 labColor.Text = sStatus;
-                labColor.BackColor = Color.FromArgb(Convert.ToInt32(m_tStatusColor[i].nRed), Convert.ToInt32(m_tStatusColor[i].nGreen), Convert.ToInt32(m_tStatusColor[i].nBlue));
-                labColor.ForeColor = Color.FromArgb(Convert.ToInt32(m_tStatusColor[i].nRed_Font), Convert.ToInt32(m_tStatusColor[i].nGreen_Font), Convert.ToInt32(m_tStatusColor[i].nBlue_Font));
+                labColor.BackColor = Color.FromArgb(m_tStatusColor[i].nRed, m_tStatusColor[i].nGreen, m_tStatusColor[i].nBlue);
+                labColor.ForeColor = Color.FromArgb(m_tStatusColor[i].nRed_Font, m_tStatusColor[i].nGreen_Font, m_tStatusColor[i].nBlue_Font);
                 labColor.Font = new Font(labColor.Font.Name, 11, FontStyle.Bold);
                 labColor.AutoSize = true;
                 labColor.Dock = DockStyle.Left;
@@ -1149,7 +1149,7 @@ namespace MachineLayoutdll
                 {
                     panelTmp = (Panel)sender;
                 }
-                string sLabelName = panelTmp.Name.ToString();
+                string sLabelName = panelTmp.Name;
                 Int32 iTmp = FindArrayMachine(tControlAdd, sLabelName);
 
                 // Stores the dropped position back in picture space, so Save and resizing keep it.
@@ -1190,7 +1190,7 @@ namespace MachineLayoutdll
             fRepair.lablMachine.Text = g_sChooseMachine;
             if (fRepair.ShowDialog() == DialogResult.OK)
             {
-                Int32 iTop = (Int32)fRepair.numTop.Value; ;
+                Int32 iTop = (Int32)fRepair.numTop.Value;
                 Int32 iLeft = (Int32)fRepair.numLeft.Value;
                 Int32 iWidth = (Int32)fRepair.numWidth.Value;
                 Int32 iHeight = (Int32)fRepair.numHeight.Value;
