@@ -552,8 +552,7 @@ namespace MachineLayoutdll
             if (!File.Exists(sImageFile))
                 return null;
             // Image.FromFile keeps the file open for as long as the image lives.
-            Image img = Image.FromFile(sImageFile);
-            return img;
+            return Image.FromFile(sImageFile);
 
         }
 
@@ -564,7 +563,7 @@ namespace MachineLayoutdll
             // box Delete and Modify menu items follow the same rule.
             btnUpdate.Enabled = false;
             Int32 iPrivilege = ClientUtils.GetPrivilege(g_sUserID, g_sFunction, g_sProgram);
-            btnUpdate.Enabled = iPrivilege >= 1 ? true : false;
+            btnUpdate.Enabled = iPrivilege >= 1;
             MenuItemTool.Enabled = btnUpdate.Enabled;
             deleteToolStripMenuItem.Enabled = btnUpdate.Enabled;
             ModifyToolStripMenuItem.Enabled = btnUpdate.Enabled;
@@ -614,10 +613,9 @@ namespace MachineLayoutdll
                 string sStatus = dsTemp.Tables[0].Rows[i]["status_name"].ToString();
                 string sBkgColor = dsTemp.Tables[0].Rows[i]["status_color"].ToString();
                 string sFontColor = dsTemp.Tables[0].Rows[i]["font_color"].ToString();
-                string[] sColor = new string[3];
                 // status_color and font_color are read as "R,G,B". Each part must parse as an
                 // integer within 0 to 255 for Color.FromArgb.
-                sColor = sBkgColor.Split(new Char[] { ',' });
+                string[] sColor = sBkgColor.Split(new Char[] { ',' });
                 m_tStatusColor[i].strStatusName = sStatus;
                 m_tStatusColor[i].nRed = Int32.Parse(sColor[0]);
                 m_tStatusColor[i].nGreen = Int32.Parse(sColor[1]);
@@ -1481,10 +1479,9 @@ namespace MachineLayoutdll
         private void SetImageNo(string sNewImageNo)
         {
             Int32 iTmp = FindArrayMachine(tControlAdd, g_sChooseLabelName);
-            string sSQL; 
             // NVL maps a NULL IMAGE_NO to "N/A", matching the "N/A" that DrawMachine stores when
             // there is no image number.
-            sSQL= "update sajet.g_machine_layout Set IMAGE_NO = :new_image_no " +
+            sSQL = "update sajet.g_machine_layout Set IMAGE_NO = :new_image_no " +
                      " Where MACHINE_LOC = :machine_loc " +
                      " and MACHINE_ID = :machine_id " +
                      " and NVL(IMAGE_NO,'N/A') = :old_image_no ";
