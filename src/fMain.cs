@@ -1178,20 +1178,20 @@ namespace MachineLayoutdll
 
         private void ModifyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fLocate fRepair = new fLocate();
+            fLocate fLocation = new fLocate();
             // Controls is indexed by the box's panel name, and the fLocate dialog shows the bounds
             // in screen pixels.
-            fRepair.numTop.Value = panelControl.Controls[g_sChooseLabelName].Top;
-            fRepair.numLeft.Value = panelControl.Controls[g_sChooseLabelName].Left;
-            fRepair.numWidth.Value = panelControl.Controls[g_sChooseLabelName].Width;
-            fRepair.numHeight.Value = panelControl.Controls[g_sChooseLabelName].Height;
-            fRepair.lablMachine.Text = g_sChooseMachine;
-            if (fRepair.ShowDialog() == DialogResult.OK)
+            fLocation.numTop.Value = panelControl.Controls[g_sChooseLabelName].Top;
+            fLocation.numLeft.Value = panelControl.Controls[g_sChooseLabelName].Left;
+            fLocation.numWidth.Value = panelControl.Controls[g_sChooseLabelName].Width;
+            fLocation.numHeight.Value = panelControl.Controls[g_sChooseLabelName].Height;
+            fLocation.lablMachine.Text = g_sChooseMachine;
+            if (fLocation.ShowDialog() == DialogResult.OK)
             {
-                Int32 iTop = (Int32)fRepair.numTop.Value;
-                Int32 iLeft = (Int32)fRepair.numLeft.Value;
-                Int32 iWidth = (Int32)fRepair.numWidth.Value;
-                Int32 iHeight = (Int32)fRepair.numHeight.Value;
+                Int32 iTop = (Int32)fLocation.numTop.Value;
+                Int32 iLeft = (Int32)fLocation.numLeft.Value;
+                Int32 iWidth = (Int32)fLocation.numWidth.Value;
+                Int32 iHeight = (Int32)fLocation.numHeight.Value;
                 panelControl.Controls[g_sChooseLabelName].Top = iTop;
                 panelControl.Controls[g_sChooseLabelName].Left = iLeft;
                 panelControl.Controls[g_sChooseLabelName].Width = iWidth;
@@ -1200,7 +1200,7 @@ namespace MachineLayoutdll
                 // The entered screen bounds are converted to picture space for saving.
                 NewLocation(g_sChooseLabelName, iTop, iLeft, iWidth, iHeight);
             }
-            fRepair.Dispose();
+            fLocation.Dispose();
         }
 
         private void NewLocation(string sLabelName, Int32 iTop, Int32 iLeft, Int32 iWidth, Int32 iHeight)
