@@ -1397,28 +1397,28 @@ namespace MachineLayoutdll
         private void ResizeLabel(string sType, ref Int32 iTop, ref Int32 iLeft, ref Int32 iWidth, ref Int32 iHeight)
         {
             Image img = panelControl.BackgroundImage;
-            double fXXPosnOfPixel = 1;
-            double fXYPosnOfPixel = 1;
+            double fXFactor = 1;
+            double fYFactor = 1;
 
             if (img != null)
             {
                 if (sType == "Chg")
                 {
-                    fXXPosnOfPixel = Convert.ToDouble(panelControl.Width) / Convert.ToDouble(img.Width);
-                    fXYPosnOfPixel = Convert.ToDouble(panelControl.Height) / Convert.ToDouble(img.Height);
+                    fXFactor = Convert.ToDouble(panelControl.Width) / Convert.ToDouble(img.Width);
+                    fYFactor = Convert.ToDouble(panelControl.Height) / Convert.ToDouble(img.Height);
                 }
                 else if (sType == "Ori")
                 {
-                    fXXPosnOfPixel = Convert.ToDouble(img.Width) / Convert.ToDouble(panelControl.Width);
-                    fXYPosnOfPixel = Convert.ToDouble(img.Height) / Convert.ToDouble(panelControl.Height);
+                    fXFactor = Convert.ToDouble(img.Width) / Convert.ToDouble(panelControl.Width);
+                    fYFactor = Convert.ToDouble(img.Height) / Convert.ToDouble(panelControl.Height);
                 }
                 // Convert.ToInt32 rounds to the nearest integer, with halves going to the even
                 // neighbour, so a round trip can drift by one pixel. Width and Left use the X
                 // factor; Height and Top use the Y factor.
-                iWidth = Convert.ToInt32(iWidth * fXXPosnOfPixel);
-                iHeight = Convert.ToInt32(iHeight * fXYPosnOfPixel);
-                iTop = Convert.ToInt32(iTop * fXYPosnOfPixel);
-                iLeft = Convert.ToInt32(iLeft * fXXPosnOfPixel);
+                iWidth = Convert.ToInt32(iWidth * fXFactor);
+                iHeight = Convert.ToInt32(iHeight * fYFactor);
+                iTop = Convert.ToInt32(iTop * fYFactor);
+                iLeft = Convert.ToInt32(iLeft * fXFactor);
             }
         }
 
