@@ -460,27 +460,27 @@ namespace MachineLayoutdll
             panel.BackgroundImageLayout = ImageLayout.Stretch;
 
 
-            Label label1 = new Label();
-            label1.ForeColor = getFontColor(tControlAdd[iTmp].sMachine_Status);
-            label1.BackColor = Color.Transparent;
-            label1.Font = new Font(label1.Font.Name, 9, FontStyle.Regular);
+            Label labCaption = new Label();
+            labCaption.ForeColor = getFontColor(tControlAdd[iTmp].sMachine_Status);
+            labCaption.BackColor = Color.Transparent;
+            labCaption.Font = new Font(labCaption.Font.Name, 9, FontStyle.Regular);
             // The caption shows the code by default, the description when chosen, and otherwise
             // any other sys_machine column read by GetMachineTitle.
-            if (string.IsNullOrEmpty(g_sShowField) || g_sShowField == "MACHINE_CODE") label1.Text = tControlAdd[iTmp].sMachine_Code;
-            else if (g_sShowField == "MACHINE_DESC") label1.Text = tControlAdd[iTmp].sMachine_Desc;
-            else label1.Text = GetMachineTitle(tControlAdd[iTmp].sMachine_ID, g_sShowField);
-            label1.TextAlign = ContentAlignment.MiddleCenter;
-            label1.Name = "lab" + tControlAdd[iTmp].sMachine_Code;
-            label1.Dock = System.Windows.Forms.DockStyle.Top;
-            label1.Visible = g_bShowText;
-            label1.DoubleClick += new System.EventHandler(MachineLabel_DoubleClick);
-            label1.MouseDown += new MouseEventHandler(MachineLabel_MouseDown);
-            label1.MouseMove += new MouseEventHandler(label_MouseMove);
-            label1.MouseUp += new MouseEventHandler(label_MouseUp);
+            if (string.IsNullOrEmpty(g_sShowField) || g_sShowField == "MACHINE_CODE") labCaption.Text = tControlAdd[iTmp].sMachine_Code;
+            else if (g_sShowField == "MACHINE_DESC") labCaption.Text = tControlAdd[iTmp].sMachine_Desc;
+            else labCaption.Text = GetMachineTitle(tControlAdd[iTmp].sMachine_ID, g_sShowField);
+            labCaption.TextAlign = ContentAlignment.MiddleCenter;
+            labCaption.Name = "lab" + tControlAdd[iTmp].sMachine_Code;
+            labCaption.Dock = System.Windows.Forms.DockStyle.Top;
+            labCaption.Visible = g_bShowText;
+            labCaption.DoubleClick += new System.EventHandler(MachineLabel_DoubleClick);
+            labCaption.MouseDown += new MouseEventHandler(MachineLabel_MouseDown);
+            labCaption.MouseMove += new MouseEventHandler(label_MouseMove);
+            labCaption.MouseUp += new MouseEventHandler(label_MouseUp);
 
             // The caption label is the panel's only child. ChooseCtrlStyle, the caption show/hide
             // menu item and changeShowCaptionToolStripMenuItem_Click all reach it as Controls[0].
-            panel.Controls.Add(label1);
+            panel.Controls.Add(labCaption);
 
             string sToolTip = SajetClass.SajetCommon.SetLanguage("Code") + ": " + tControlAdd[iTmp].sMachine_Code + Environment.NewLine
                             + SajetClass.SajetCommon.SetLanguage("Desc") + ": " + tControlAdd[iTmp].sMachine_Desc + Environment.NewLine
